@@ -56,8 +56,8 @@ namespace UnityEngine{
 	}
 	public class Transform : Component{
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.identity;
-		public Vector3 forward{ get{ return rotation.facing; } }
+		public Quaternion rotation;
+		public Vector3 forward{ get{ return new Vector3((float)Math.Sin(rotation.yaw), 0, (float)Math.Cos(rotation.yaw)); } }
 	}
 	public class MonoBehaviour : Component{
 		internal bool started;
@@ -100,12 +100,12 @@ namespace UnityEngine{
 		public static float Dot(Vector3 a, Vector3 b){ return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public override string ToString(){ return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
-	// The scripts only turn around Y, so a rotation is just the direction it faces.
+	// The scripts only turn around Y, so a rotation is just its angle around Y, in radians.
 	public struct Quaternion{
-		public Vector3 facing;
-		public static Quaternion identity{ get{ return new Quaternion{facing = new Vector3(0, 0, 1)}; } }
-		public static Quaternion LookRotation(Vector3 forward){ return new Quaternion{facing = forward.normalized}; }
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t){ return LookRotation(a.facing + (b.facing - a.facing) * Math.Clamp(t, 0, 1)); }
+		public float yaw;
+		public static Quaternion identity{ get{ return new Quaternion(); } }
+		public static Quaternion LookRotation(Vector3 forward){ return new Quaternion{yaw = (float)Math.Atan2(forward.x, forward.z)}; }
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t){ return new Quaternion{yaw = a.yaw + (float)Math.IEEERemainder(b.yaw - a.yaw, 2 * Math.PI) * Math.Clamp(t, 0, 1)}; }
 	}
 	public static class Random{
 		private static System.Random random = new System.Random();
