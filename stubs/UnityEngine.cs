@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, not Unity: only the members the game's scripts call, and Host, the host's side.
-// It renders nothing (each GUI call is a line of text in Host.Drawn), plays no sound and simulates no physics.
+// It renders nothing (each GUI call is a line of text in Host.Drawn: where, its text, its alpha below 1), plays no sound and simulates no physics.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -137,12 +137,12 @@ namespace UnityEngine{
 		public GUIStyle label = new GUIStyle(), box = new GUIStyle(), button = new GUIStyle();
 	}
 	public struct Rect{
-		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height){ this.x = x; this.y = y; this.width = width; this.height = height; }
+		public float x, y;
+		public Rect(float x, float y, float width, float height){ this.x = x; this.y = y; }
 	}
 	public struct Color{
-		public float r, g, b, a;
-		public Color(float r, float g, float b, float a){ this.r = r; this.g = g; this.b = b; this.a = a; }
+		public float a;
+		public Color(float r, float g, float b, float a){ this.a = a; }
 	}
 	public static class GUI{
 		public static GUISkin skin;
