@@ -13,7 +13,7 @@ namespace UnityEngine{
 		public static void Destroy(Object o){ o.dead = true; if(o is GameObject g)foreach(var c in g.components)c.dead = true; }
 		public static void DontDestroyOnLoad(Object o){ o.kept = true; }
 		public static Object FindObjectOfType(Type type){
-			foreach(var o in Host.Scene)if(o && o.GetComponent(type))return o.GetComponent(type);
+			foreach(var o in Host.Scene)if(o && o.GetComponent(type) is Component c)return c;
 			return null;
 		}
 		// Copies the object and its components; fields that pointed at the original or its parts point at the copy's.
@@ -118,7 +118,7 @@ namespace UnityEngine{
 		public static Collider[] OverlapSphere(Vector3 position, float radius){
 			var hits = new List<Collider>();
 			foreach(var o in Host.Scene)
-				if(o && o.GetComponent(typeof(Collider)) && Vector3.Distance(o.transform.position, position) <= radius)hits.Add(o.GetComponent(typeof(Collider)) as Collider);
+				if(o && o.GetComponent(typeof(Collider)) is Collider c && Vector3.Distance(o.transform.position, position) <= radius)hits.Add(c);
 			return hits.ToArray();
 		}
 	}
