@@ -110,7 +110,7 @@ public class Enemys : MonoBehaviour{
 		if(distance > AttackDistance){
 			(GetComponent(typeof(CharacterMotor)) as CharacterMotor).inputMoveDirection = transform.forward;
 			IsMoving = true;
-		}
+		}else (GetComponent(typeof(CharacterMotor)) as CharacterMotor).inputMoveDirection = Vector3.zero;
 		
 		
 		// A stalled enemy also enters attack or idle, even when far from its goal.

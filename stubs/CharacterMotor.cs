@@ -1,4 +1,4 @@
-// Stand-in for Standard Assets' CharacterMotor: each frame it moves its object along inputMoveDirection, that frame's input, at a fixed speed.
+// Stand-in for Standard Assets' CharacterMotor: each frame it moves its object along inputMoveDirection, kept until it is set again, at a fixed speed.
 using UnityEngine;
 
 public class CharacterMotor : MonoBehaviour{
@@ -6,6 +6,5 @@ public class CharacterMotor : MonoBehaviour{
 	public float speed = 10;
 	public virtual void Update(){
 		transform.position = transform.position + inputMoveDirection * speed * Time.deltaTime;
-		inputMoveDirection = Vector3.zero;
 	}
 }

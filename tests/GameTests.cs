@@ -117,7 +117,9 @@ public class GameTests{
 		Assert.True(Vector3.Dot(enemy.transform.forward, (player.transform.position - enemy.transform.position).normalized) > 0.9f);
 		Assert.Equal("attack1", enemy.Model.animation.playing);
 		var hp = player.Hp;
+		var stopped = enemy.transform.position;
 		Run(100);
+		Assert.Equal(stopped, enemy.transform.position);
 		Assert.InRange(hp - player.Hp, enemy.AttackDamage, 2 * enemy.AttackDamage);
 	}
 	[Fact]
