@@ -48,7 +48,8 @@ public static class Scenes{
 			ui.AddComponent<LabelText>().skin = skin;
 			var enemy = new GameObject("Enemy");
 			Host.Prefab(enemy);
-			enemy.AddComponent<Enemys>().Model = enemy;
+			var ai = enemy.AddComponent<Enemys>();
+			ai.Model = enemy; ai.AItypes = AItype.Attacker;
 			enemy.AddComponent<CharacterMotor>();
 			enemy.AddComponent<Collider>();
 			enemy.AddComponent<Animation>();

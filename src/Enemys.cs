@@ -53,7 +53,7 @@ public class Enemys : MonoBehaviour{
 					// frames.
 					aiTime = Random.Range(50, 300);
 				}
-				break;
+				return;
 			case AItype.Attacker:
 				
 				break;
