@@ -24,8 +24,8 @@ public class Enemys : MonoBehaviour{
 		// Starts with a random wander point up to reconLangth away on X and Z; a found target
 		// replaces it below.
 		PositionTarget = transform.position + new Vector3(Random.Range( - reconLangth, reconLangth), 0, Random.Range( - reconLangth, reconLangth));
-		if(GameObject.FindGameObjectWithTag(TargetTag) )Target= GameObject.FindGameObjectWithTag(TargetTag).gameObject.transform;
-		if(Target)PositionTarget = Target.transform.position;
+		if(GameObject.FindGameObjectWithTag(TargetTag) )Target= GameObject.FindGameObjectWithTag(TargetTag).transform;
+		if(Target)PositionTarget = Target.position;
 	
 	}
 	public virtual void RandomDir(){
@@ -44,7 +44,7 @@ public class Enemys : MonoBehaviour{
 						// the target.
 						if(Random.Range(0, 10) > 5){
 							
-							PositionTarget = Target.transform.position;
+							PositionTarget = Target.position;
 						}else{
 							RandomDir();
 						}
@@ -65,15 +65,14 @@ public class Enemys : MonoBehaviour{
 		if(!Target){
 			AItypes = AItype.Recond;
 		}else{
-			PositionTarget = Target.transform.position;
+			PositionTarget = Target.position;
 		}
 		
 		
 	}
 	public virtual void MeleeDamage(){
 		
-		Vector3 pos = transform.position ;
-		Collider[] Att = Physics.OverlapSphere(pos, AttackDistance);
+		Collider[] Att = Physics.OverlapSphere(transform.position, AttackDistance);
 		foreach(Collider target in Att){
 			if(!target)
 	      		continue;
@@ -82,7 +81,7 @@ public class Enemys : MonoBehaviour{
 			// enemy's own collider gives a zero direction and a dot of 0, so it is skipped.
 			float direction = Vector3.Dot(dir, transform.forward);
 			if(direction >= 0.5f){
-		     	if(target.transform.gameObject.GetComponent(typeof(Status)) ) (target.transform.gameObject.GetComponent(typeof(Status)) as Status).ApplyDamage(AttackDamage , transform.forward);
+		     	if(target.GetComponent(typeof(Status)) ) (target.GetComponent(typeof(Status)) as Status).ApplyDamage(AttackDamage , transform.forward);
 		     	if(target.rigidbody) target.rigidbody.AddForce(transform.forward * 500);
 	      	}
        	}
@@ -116,7 +115,7 @@ public class Enemys : MonoBehaviour{
 		// A stalled enemy also enters attack or idle, even when far from its goal.
 		if (distance <= AttackDistance || Distance2 < 0.1f ){
 			if(Target ){
-				if(Vector3.Distance(Target.transform.position , transform.position) > AttackDistance ){
+				if(Vector3.Distance(Target.position , transform.position) > AttackDistance ){
 					
 				
 					Model.animation.CrossFade("idle1");

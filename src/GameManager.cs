@@ -11,7 +11,7 @@ public class GameManager : MonoBehaviour{
 	private bool playing;
 	public virtual void Awake(){
 	    // Kept across loads so the game-over scene can still read Score and Wave.
-	    DontDestroyOnLoad(transform.gameObject);
+	    DontDestroyOnLoad(gameObject);
 	}
 	public virtual void Start(){
 		playing = true;

@@ -37,7 +37,6 @@ namespace UnityEngine{
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
 		public GameObject(string name){ this.name = name; Host.Scene.Add(this); transform = AddComponent<Transform>(); }
-		public GameObject gameObject{ get{ return this; } }
 		public Animation animation{ get{ return GetComponent(typeof(Animation)) as Animation; } }
 		public Component GetComponent(Type type){ return components.Find(type.IsInstanceOfType); }
 		public T AddComponent<T>() where T : Component, new(){
