@@ -81,7 +81,7 @@ public class Enemys : MonoBehaviour{
 			// enemy's own collider gives a zero direction and a dot of 0, so it is skipped.
 			float direction = Vector3.Dot(dir, transform.forward);
 			if(direction >= 0.5f){
-		     	if(target.GetComponent(typeof(Status)) ) (target.GetComponent(typeof(Status)) as Status).ApplyDamage(AttackDamage , transform.forward);
+		     	if(target.GetComponent<Status>() ) target.GetComponent<Status>().ApplyDamage(AttackDamage , transform.forward);
 		     	if(target.rigidbody) target.rigidbody.AddForce(transform.forward * 500);
 	      	}
        	}
@@ -107,9 +107,9 @@ public class Enemys : MonoBehaviour{
 		if(Distance2 > 0.1f )Model.animation.CrossFade("run");
 		
 		if(distance > AttackDistance){
-			(GetComponent(typeof(CharacterMotor)) as CharacterMotor).inputMoveDirection = transform.forward;
+			GetComponent<CharacterMotor>().inputMoveDirection = transform.forward;
 			IsMoving = true;
-		}else (GetComponent(typeof(CharacterMotor)) as CharacterMotor).inputMoveDirection = Vector3.zero;
+		}else GetComponent<CharacterMotor>().inputMoveDirection = Vector3.zero;
 		
 		
 		// A stalled enemy also enters attack or idle, even when far from its goal.

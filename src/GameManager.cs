@@ -28,15 +28,15 @@ public class GameManager : MonoBehaviour{
 			EnemysCount = waveManager.NumEnemyInWaveMax;
 		}
 		// Clearing playing first makes End start only once per death.
-		if(playing && player && player.Hp <= 0 && GetComponent(typeof(Fadein))){
+		if(playing && player && player.Hp <= 0 && GetComponent<Fadein>()){
 			playing = false;
 			StartCoroutine(End());
 		}
 	}
 	public virtual IEnumerator End(){
-		(GetComponent(typeof(Fadein)) as Fadein).FadeOut();
+		GetComponent<Fadein>().FadeOut();
 		// Gives the fade-out 4 seconds before the game-over scene loads.
 		yield return new WaitForSeconds(4);
 		Application.LoadLevel(2);
-		(GetComponent(typeof(Fadein)) as Fadein).FadeIn();
+		GetComponent<Fadein>().FadeIn();
 	}}

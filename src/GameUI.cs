@@ -9,7 +9,7 @@ public class GameUI : MonoBehaviour{
 	public AudioClip menuSound;
 	public virtual void Start(){
 		if(FindObjectOfType(typeof(GameManager)) )gameManager = FindObjectOfType(typeof(GameManager)) as GameManager;
-		if(GetComponent(typeof(LabelText)) )TextLabel = GetComponent(typeof(LabelText)) as LabelText;
+		if(GetComponent<LabelText>() )TextLabel = GetComponent<LabelText>();
 	}
 	public virtual void Update(){
 		if(Input.GetKeyDown(KeyCode.Escape))PauseGame();

@@ -12,7 +12,7 @@ public class GunUI : MonoBehaviour{
 		skin.label.fontSize = 45;
 		skin.label.alignment = TextAnchor.UpperLeft;
 		// Shows this object's Status.Hp. The label is skipped when there is no Status.
-		if(GetComponent(typeof(Status)) )GUI.Label(new Rect(50 , Screen.height - 100 , 200, 60), "HEALT : " + (GetComponent(typeof(Status)) as Status).Hp);
+		if(GetComponent<Status>() )GUI.Label(new Rect(50 , Screen.height - 100 , 200, 60), "HEALT : " + GetComponent<Status>().Hp);
 		
 		skin.label.fontSize = 13;
 		skin.label.alignment = TextAnchor.UpperRight;

@@ -39,6 +39,7 @@ namespace UnityEngine{
 		public GameObject(string name){ this.name = name; Host.Scene.Add(this); transform = AddComponent<Transform>(); }
 		public Animation animation{ get{ return GetComponent(typeof(Animation)) as Animation; } }
 		public Component GetComponent(Type type){ return components.Find(type.IsInstanceOfType); }
+		public T GetComponent<T>() where T : Component{ return GetComponent(typeof(T)) as T; }
 		public T AddComponent<T>() where T : Component, new(){
 			var c = new T{gameObject = this};
 			components.Add(c);
@@ -52,6 +53,7 @@ namespace UnityEngine{
 		public Transform transform{ get{ return gameObject.transform; } }
 		public Rigidbody rigidbody{ get{ return GetComponent(typeof(Rigidbody)) as Rigidbody; } }
 		public Component GetComponent(Type type){ return gameObject.GetComponent(type); }
+		public T GetComponent<T>() where T : Component{ return gameObject.GetComponent<T>(); }
 	}
 	public class Transform : Component{
 		public Vector3 position;
