@@ -10,7 +10,7 @@ public class Enemys : MonoBehaviour{
 	public int reconLangth = 300;
 	public AItype AItypes;
 	private int aiTime;
-	private float attacktimetemp;
+	private float lastAttackTime;
 	private Vector3 lastPos;
 	public float distance;
 	public bool IsMoving = false;
@@ -19,7 +19,7 @@ public class Enemys : MonoBehaviour{
 	public int AttackDamage = 2;
 	public virtual void Start(){
 		
-		attacktimetemp = Time.time;
+		lastAttackTime = Time.time;
 		
 		// Starts with a random wander point up to reconLangth away on X and Z; a found target
 		// replaces it below.
@@ -93,7 +93,7 @@ public class Enemys : MonoBehaviour{
 		AIState();
 		
 		// Movement since the last frame; it drives run speed and counts as stalled below 0.1.
-		float Distance2 = Vector3.Distance(transform.position , lastPos);
+		float moved = Vector3.Distance(transform.position , lastPos);
 		
 		// Flattened so the look rotation only turns around Y.
 		PositionTarget.y = transform.position.y;
@@ -103,8 +103,8 @@ public class Enemys : MonoBehaviour{
 		
 		
 		distance = Vector3.Distance(PositionTarget, transform.position);
-		Model.animation["run"].speed = Distance2 * 2;
-		if(Distance2 > 0.1f )Model.animation.CrossFade("run");
+		Model.animation["run"].speed = moved * 2;
+		if(moved > 0.1f )Model.animation.CrossFade("run");
 		
 		if(distance > AttackDistance){
 			GetComponent<CharacterMotor>().inputMoveDirection = transform.forward;
@@ -113,7 +113,7 @@ public class Enemys : MonoBehaviour{
 		
 		
 		// A stalled enemy also enters attack or idle, even when far from its goal.
-		if (distance <= AttackDistance || Distance2 < 0.1f ){
+		if (distance <= AttackDistance || moved < 0.1f ){
 			if(Target ){
 				if(Vector3.Distance(Target.position , transform.position) > AttackDistance ){
 					
@@ -123,9 +123,9 @@ public class Enemys : MonoBehaviour{
 					Model.animation.CrossFade("attack1");
 					// Damage lands at most once per AttackTime seconds while the attack animation
 					// loops.
-					if(Time.time >= attacktimetemp + AttackTime){
+					if(Time.time >= lastAttackTime + AttackTime){
 						MeleeDamage();
-						attacktimetemp = Time.time;
+						lastAttackTime = Time.time;
 					}
 				}
 			}else{

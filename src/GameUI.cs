@@ -4,7 +4,7 @@ using UnityEngine;
 public class GameUI : MonoBehaviour{
 	public GUISkin skin;
 	private GameManager gameManager;
-	private bool showmainmenu;
+	private bool showPauseMenu;
 	public LabelText TextLabel;
 	public AudioClip menuSound;
 	public virtual void Start(){
@@ -18,10 +18,10 @@ public class GameUI : MonoBehaviour{
 	/// Each Escape press flips the pause menu.
 	/// </summary>
 	public virtual void PauseGame(){
-		if(! showmainmenu){
-			showmainmenu = true;
+		if(! showPauseMenu){
+			showPauseMenu = true;
 		}else{
-			showmainmenu = false;
+			showPauseMenu = false;
 		}
 	}
 	public virtual void OnGUI(){
@@ -37,7 +37,7 @@ public class GameUI : MonoBehaviour{
 			GUI.Label(new Rect(100 , 170 , 300, 60), "LEVEL : " + gameManager.Wave);
 		}
 		
-		if(showmainmenu){
+		if(showPauseMenu){
 			// Set on every GUI pass. At 0, Time.time and deltaTime stop, but OnGUI keeps running,
 			// so the buttons still work.
 			Time.timeScale = 0;
@@ -45,13 +45,13 @@ public class GameUI : MonoBehaviour{
 			skin.button.fontSize = 75;
 			if(GUI.Button(new Rect(Screen.width / 2 - 150 , Screen.height / 2, 300, 80), "RESUME")){
 				AudioSource.PlayClipAtPoint(menuSound ,Vector3.zero);
-				showmainmenu = false;
+				showPauseMenu = false;
 			}
 			if(GUI.Button(new Rect(Screen.width / 2 - 150 , Screen.height / 2 + 90, 300, 80), "QUIT")){
 				AudioSource.PlayClipAtPoint(menuSound ,Vector3.zero);
 				if(FindObjectOfType(typeof(GameManager)) )Destroy((FindObjectOfType(typeof(GameManager)) as GameManager).gameObject);
 				// Cleared before leaving so the next GUI pass would restore timeScale.
-				showmainmenu = false;
+				showPauseMenu = false;
 				Application.LoadLevel(0);
 			}
 		}else{
