@@ -37,7 +37,7 @@ namespace UnityEngine{
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
 		public GameObject(string name){ this.name = name; Host.Scene.Add(this); transform = AddComponent<Transform>(); }
-		public Animation animation{ get{ return GetComponent(typeof(Animation)) as Animation; } }
+		public Animation animation{ get{ return GetComponent<Animation>(); } }
 		public Component GetComponent(Type type){ return components.Find(type.IsInstanceOfType); }
 		public T GetComponent<T>() where T : Component{ return GetComponent(typeof(T)) as T; }
 		public T AddComponent<T>() where T : Component, new(){
@@ -51,7 +51,7 @@ namespace UnityEngine{
 	public class Component : Object{
 		public GameObject gameObject;
 		public Transform transform{ get{ return gameObject.transform; } }
-		public Rigidbody rigidbody{ get{ return GetComponent(typeof(Rigidbody)) as Rigidbody; } }
+		public Rigidbody rigidbody{ get{ return GetComponent<Rigidbody>(); } }
 		public Component GetComponent(Type type){ return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component{ return gameObject.GetComponent<T>(); }
 	}
